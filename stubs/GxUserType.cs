@@ -116,13 +116,12 @@ namespace GeneXus.Utils
          {
             return "";
          }
-         JsonElement element = node.GetValue<JsonElement>();
-         switch ( element.ValueKind )
+         switch ( node.GetValueKind() )
          {
             case JsonValueKind.String:
-               return element.GetString();
+               return node.GetValue<string>();
             case JsonValueKind.Number:
-               return element.GetDecimal();
+               return node.GetValue<decimal>();
             case JsonValueKind.True:
                return true;
             case JsonValueKind.False:
