@@ -335,10 +335,8 @@ namespace GXplorer.Services
                   if ( StringUtil.StrCmp(AV65ValueStyle.gxTpr_Value, AV50Values.GetString(1)) == 0 )
                   {
                      AV66Color = new gxpl_getcolorfromstyle(context).executeUdp( AV65ValueStyle.gxTpr_Style);
-                     if ( StringUtil.StrCmp(AV66Color, "") != 0 )
-                     {
-                        AV27XML = AV27XML + " Color=\"" + SecurityElement.Escape( AV66Color) + "\"";
-                     }
+                     /* Execute user subroutine: S181 */
+                     S181 ();
                      if (true) break;
                   }
                   AV41j = (int)(AV41j+1);
@@ -355,10 +353,8 @@ namespace GXplorer.Services
             AV35Field = ((Sdtgxpl_Field)AV43SeriesFields.Item(AV41j));
             AV27XML = AV27XML + "<Series Name=\"" + SecurityElement.Escape( AV35Field.gxTpr_Caption) + "\"";
             AV66Color = new gxpl_getcolorfromstyle(context).executeUdp( AV35Field.gxTpr_Style);
-            if ( StringUtil.StrCmp(AV66Color, "") != 0 )
-            {
-               AV27XML = AV27XML + " Color=\"" + SecurityElement.Escape( AV66Color) + "\"";
-            }
+            /* Execute user subroutine: S181 */
+            S181 ();
             AV27XML = AV27XML + ">";
             AV40i = 1;
             while ( AV40i <= AV55CategoryOrder.Count )
@@ -368,10 +364,12 @@ namespace GXplorer.Services
                S171 ();
                AV27XML = AV27XML + "<Point Value=\"" + AV60NumberText + "\"";
                new gxpl_getconditionalcolor(context ).execute(  AV35Field.gxTpr_Conditionalstyles,  AV59Number, out  AV66Color, out  AV67ConditionSatisfied) ;
-               if ( AV67ConditionSatisfied && ( StringUtil.StrCmp(AV66Color, "") != 0 ) )
+               if ( ! AV67ConditionSatisfied )
                {
-                  AV27XML = AV27XML + " Color=\"" + SecurityElement.Escape( AV66Color) + "\"";
+                  AV66Color = "";
                }
+               /* Execute user subroutine: S181 */
+               S181 ();
                AV27XML = AV27XML + "/>";
                AV40i = (int)(AV40i+1);
             }
@@ -414,6 +412,15 @@ namespace GXplorer.Services
          while ( ( StringUtil.StringSearch( AV60NumberText, ".", 1) > 0 ) && ( ( StringUtil.StrCmp(StringUtil.Substring( AV60NumberText, StringUtil.Len( AV60NumberText), 1), "0") == 0 ) || ( StringUtil.StrCmp(StringUtil.Substring( AV60NumberText, StringUtil.Len( AV60NumberText), 1), ".") == 0 ) ) )
          {
             AV60NumberText = StringUtil.Substring( AV60NumberText, 1, StringUtil.Len( AV60NumberText)-1);
+         }
+      }
+
+      protected void S181( )
+      {
+         /* 'COLORATTRIBUTE' Routine: the Color attribute, when there is a colour */
+         if ( StringUtil.StrCmp(AV66Color, "") != 0 )
+         {
+            AV27XML = AV27XML + " Color=\"" + SecurityElement.Escape( AV66Color) + "\"";
          }
       }
 
