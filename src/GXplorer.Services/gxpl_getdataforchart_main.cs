@@ -201,10 +201,11 @@ namespace GXplorer.Services
                   AV50Values.Add(AV34Row.gxTpr_Columns.GetString((int)(AV44CategoryColumns.GetNumeric(AV41j))), 0);
                   AV41j = (int)(AV41j+1);
                }
-               AV51Category = AV46CategoryKeys.IndexOf(AV50Values.ToJSonString(false));
+               AV49Key = AV50Values.ToJSonString(false);
+               AV51Category = AV46CategoryKeys.IndexOf(AV49Key);
                if ( AV51Category == 0 )
                {
-                  AV46CategoryKeys.Add(AV50Values.ToJSonString(false), 0);
+                  AV46CategoryKeys.Add(AV49Key, 0);
                   AV47CategoryValues.Add(AV50Values, 0);
                   AV51Category = AV46CategoryKeys.Count;
                   AV41j = 1;
@@ -240,15 +241,15 @@ namespace GXplorer.Services
             if ( AV42CategoryFields.Count > 0 )
             {
                AV54KeyValuePair.gxTpr_Key = ((IGxCollection)AV47CategoryValues.Item(AV40i)).GetString(1);
-            }
-            if ( ( AV42CategoryFields.Count > 0 ) && ( StringUtil.StrCmp(((Sdtgxpl_Field)AV42CategoryFields.Item(1)).gxTpr_Order.gxTpr_Type, "Custom") == 0 ) )
-            {
-               AV52Position = ((Sdtgxpl_Field)AV42CategoryFields.Item(1)).gxTpr_Order.gxTpr_Values.IndexOf(AV54KeyValuePair.gxTpr_Key);
-               if ( AV52Position == 0 )
+               if ( StringUtil.StrCmp(((Sdtgxpl_Field)AV42CategoryFields.Item(1)).gxTpr_Order.gxTpr_Type, "Custom") == 0 )
                {
-                  AV52Position = (int)(((Sdtgxpl_Field)AV42CategoryFields.Item(1)).gxTpr_Order.gxTpr_Values.Count+1);
+                  AV52Position = ((Sdtgxpl_Field)AV42CategoryFields.Item(1)).gxTpr_Order.gxTpr_Values.IndexOf(AV54KeyValuePair.gxTpr_Key);
+                  if ( AV52Position == 0 )
+                  {
+                     AV52Position = (int)(((Sdtgxpl_Field)AV42CategoryFields.Item(1)).gxTpr_Order.gxTpr_Values.Count+1);
+                  }
+                  AV54KeyValuePair.gxTpr_Key = StringUtil.Trim( StringUtil.Str( (decimal)(AV52Position), 8, 0));
                }
-               AV54KeyValuePair.gxTpr_Key = StringUtil.Trim( StringUtil.Str( (decimal)(AV52Position), 8, 0));
             }
             AV55CategoryOrder.Add(AV54KeyValuePair, 0);
             AV40i = (int)(AV40i+1);
@@ -442,6 +443,7 @@ namespace GXplorer.Services
          AV47CategoryValues = new GxSimpleCollection();
          AV48Sums = new GxSimpleCollection();
          AV55CategoryOrder = new GxObjectCollection( context, "gxpl_KeyValuePair", "GXplorerServices", "Sdtgxpl_KeyValuePair", "GXplorer.Services");
+         AV49Key = "";
          AV56KeyType = "";
          AV60NumberText = "";
          AV63Label = "";
@@ -474,6 +476,7 @@ namespace GXplorer.Services
       private string AV24YAxisTitle ;
       private string AV27XML ;
       private string AV28ErrDsc ;
+      private string AV49Key ;
       private string AV56KeyType ;
       private string AV60NumberText ;
       private string AV63Label ;

@@ -39,9 +39,10 @@ namespace GXplorer.Services
          {
             NpgsqlConnectionStringBuilder connectionString = new NpgsqlConnectionStringBuilder() ;
             connectionString.Host = Setting( datastore, "Datasource", appsettings);
-            if ( StringUtil.StrCmp(Setting( datastore, "Port", appsettings), "") != 0 )
+            string port = Setting( datastore, "Port", appsettings) ;
+            if ( StringUtil.StrCmp(port, "") != 0 )
             {
-               connectionString.Port = (int)(NumberUtil.Val( Setting( datastore, "Port", appsettings), "."));
+               connectionString.Port = (int)(NumberUtil.Val( port, "."));
             }
             connectionString.Database = Setting( datastore, "DB", appsettings);
             connectionString.Username = Setting( datastore, "User", appsettings);
