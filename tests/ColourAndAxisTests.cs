@@ -19,6 +19,7 @@ namespace GXplorer.Services.Tests
       [Theory]
       [InlineData("font-weight:bold;color:#FF0000", "FF0000")]
       [InlineData("COLOR:Green", "008000")]
+      [InlineData("font-weight: bold; color: #FF0000", "FF0000")]
       [InlineData("font-weight:bold", "")]
       [InlineData("color:nosuchcolour", "")]
       [InlineData("", "")]

@@ -92,6 +92,8 @@ namespace GXplorer.Services.Tests
          Sdtgxpl_Row row = Make.Row("2024-03-15", "10");
          new gxpl_fillgroupingfields().execute(fieldIndexes, columnIndexes, fields, ref row);
          Assert.Equal(new[] { "2024", "March", "10" }, Make.List(row.gxTpr_Columns));
+         row = new gxpl_fillgroupingfields().executeUdp(fieldIndexes, columnIndexes, fields, Make.Row("2024-03-15", "10"));
+         Assert.Equal(new[] { "2024", "March", "10" }, Make.List(row.gxTpr_Columns));
       }
 
       [Theory]
@@ -118,6 +120,8 @@ namespace GXplorer.Services.Tests
          IGxCollection fields = Special(SalesFields(), out _, out _);
          Sdtgxpl_Recordset recordset = new Sdtgxpl_Recordset(Make.Context);
          new gxpl_updaterecordsetfieldnames().execute(fields, includeAll, ref recordset);
+         Assert.Equal(names.Split(','), Make.List(recordset.gxTpr_Fieldnames));
+         recordset = new gxpl_updaterecordsetfieldnames().executeUdp(fields, includeAll, new Sdtgxpl_Recordset(Make.Context));
          Assert.Equal(names.Split(','), Make.List(recordset.gxTpr_Fieldnames));
       }
 

@@ -50,6 +50,8 @@ namespace GXplorer.Services.Tests
 
       [Theory]
       [InlineData("Min", "I", false, "12a", "The value 12a is not valid for the parameter Min")]
+      [InlineData("Min", "I", false, "1-2", "The value 1-2 is not valid for the parameter Min")]
+      [InlineData("Min", "I", false, "-", "The value - is not valid for the parameter Min")]
       [InlineData("Day", "D", false, "2024-02-30", "The value 2024-02-30 is not valid for the parameter Day")]
       [InlineData("Ids", "I", true, "[1, \"x\"]", "The value x in the collection of the parameter Ids is not valid")]
       [InlineData("Ids", "I", true, "[1,", "The value [1, of the parameter Ids is not a JSON collection")]
@@ -84,6 +86,13 @@ namespace GXplorer.Services.Tests
             Make.Parameters(Make.Parameter("min", "", "7")), out bindParameters, QueryParameters);
          Assert.Equal("n = 'O''Brien' AND m > 7 AND d = '2024-03-15' AND i IN ('a', 'b') AND 2 = 2 AND c IN (NULL)", sql);
          Assert.Equal(0, bindParameters.Count);
+      }
+
+      [Fact]
+      public void SustituteSelectParametersWritesNoQueryValueThatIsNotOfItsType( )
+      {
+         Assert.Equal("m >  AND d = '' AND b = ", Select("m > &Min& AND d = &Day& AND b = &Flag&", "PostgreSQL", false, Make.Parameters(), out _,
+            Make.Parameter("Min", "I", "1,5"), Make.Parameter("Day", "D", "'2024-03-15'"), Make.Parameter("Flag", "B", "yes")));
       }
 
       [Fact]

@@ -45,7 +45,8 @@ namespace GXplorer.Services
 
       public Sdtgxpl_Row executeUdp( IGxCollection aP0_OldColumnIndexes ,
                                      IGxCollection aP1_NewColumnIndexes ,
-                                     IGxCollection aP2_Fields )
+                                     IGxCollection aP2_Fields ,
+                                     Sdtgxpl_Row aP3_Row )
       {
          this.AV19OldColumnIndexes = aP0_OldColumnIndexes;
          this.AV8NewColumnIndexes = aP1_NewColumnIndexes;
@@ -155,6 +156,7 @@ namespace GXplorer.Services
             {
                AV14Offset = (int)(AV14Offset+1);
                AV13NewValueInt = (int)(NumberUtil.Val( StringUtil.Substring( AV17Value, 6, 2), "."));
+               AV12NewValue = "";
                if ( AV13NewValueInt == 1 )
                {
                   AV12NewValue = context.GetMessage( "GXPL_QViewerJanuary", "");
@@ -242,6 +244,7 @@ namespace GXplorer.Services
             {
                AV14Offset = (int)(AV14Offset+1);
                AV13NewValueInt = (int)(DateTimeUtil.Dow(context.localUtil.YMDToD((int)(NumberUtil.Val( StringUtil.Substring( AV17Value, 1, 4), ".")), (int)(NumberUtil.Val( StringUtil.Substring( AV17Value, 6, 2), ".")), (int)(NumberUtil.Val( StringUtil.Substring( AV17Value, 9, 2), ".")))));
+               AV12NewValue = "";
                if ( AV13NewValueInt == 1 )
                {
                   AV12NewValue = context.GetMessage( "GXPL_QViewerSunday", "");

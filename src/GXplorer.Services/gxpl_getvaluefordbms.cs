@@ -53,12 +53,14 @@ namespace GXplorer.Services
 
       protected void S111( )
       {
-         /* 'LITERAL' Routine: the single value as an SQL literal of the parameter's type */
+         /* 'LITERAL' Routine: the single value as an SQL literal of the parameter's type; a value not of its type is written as its parser leaves it: empty */
          if ( ( StringUtil.StrCmp(AV10Parameter.gxTpr_Type, "I") == 0 ) || ( StringUtil.StrCmp(AV10Parameter.gxTpr_Type, "R") == 0 ) )
          {
+            new gxpl_parsereal(context ).execute( AV14SingleValue, out  AV14SingleValue, out  AV16IsValid) ;
          }
          else if ( StringUtil.StrCmp(AV10Parameter.gxTpr_Type, "B") == 0 )
          {
+            new gxpl_parseboolean(context ).execute( AV14SingleValue, out  AV14SingleValue, out  AV16IsValid) ;
             if ( StringUtil.StrCmp(AV8DBMS, "PostgreSQL") != 0 )
             {
                AV14SingleValue = ( ( StringUtil.StrCmp(AV14SingleValue, "true") == 0 ) ? "1" : "0" );
@@ -66,6 +68,7 @@ namespace GXplorer.Services
          }
          else if ( StringUtil.StrCmp(AV10Parameter.gxTpr_Type, "D") == 0 )
          {
+            new gxpl_parsedate(context ).execute( AV14SingleValue, out  AV14SingleValue, out  AV16IsValid) ;
             if ( StringUtil.StrCmp(AV8DBMS, "Oracle") == 0 )
             {
                AV14SingleValue = "DATE '" + AV14SingleValue + "'";
@@ -85,6 +88,7 @@ namespace GXplorer.Services
          }
          else if ( StringUtil.StrCmp(AV10Parameter.gxTpr_Type, "T") == 0 )
          {
+            new gxpl_parsedatetime(context ).execute( AV14SingleValue, out  AV14SingleValue, out  AV16IsValid) ;
             AV14SingleValue = ( ( StringUtil.StrCmp(AV8DBMS, "Oracle") == 0 ) ? "TIMESTAMP '" : "'" ) + AV14SingleValue + "'";
          }
          else
@@ -111,6 +115,7 @@ namespace GXplorer.Services
       private string AV11Value ;
       private string AV14SingleValue ;
       private bool AV13ValidJSON ;
+      private bool AV16IsValid ;
       [ObjectCollection(ItemType=typeof( string ))]
       private IGxCollection AV12Values ;
       private Sdtgxpl_Parameter AV10Parameter ;

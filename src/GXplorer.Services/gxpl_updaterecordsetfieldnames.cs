@@ -51,7 +51,8 @@ namespace GXplorer.Services
       }
 
       public Sdtgxpl_Recordset executeUdp( GeneXus.Utils.IGxCollection aP0_Fields ,
-                                           bool aP1_IncludeAllFields )
+                                           bool aP1_IncludeAllFields ,
+                                           Sdtgxpl_Recordset aP2_Recordset )
       {
          this.AV9Fields = aP0_Fields;
          this.AV12IncludeAllFields = aP1_IncludeAllFields;

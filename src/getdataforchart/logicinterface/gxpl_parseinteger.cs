@@ -93,13 +93,14 @@ namespace GXplorer.Services
 			while ( AV12i <= StringUtil.Len( AV9IntegerIn ) )
 			{
 				AV11Char = StringUtil.Substring( AV9IntegerIn, AV12i, 1) ;
-				if ( ( StringUtil.StrCmp(AV11Char, "0") != 0 ) && ( StringUtil.StrCmp(AV11Char, "1") != 0 ) && ( StringUtil.StrCmp(AV11Char, "2") != 0 ) && ( StringUtil.StrCmp(AV11Char, "3") != 0 ) && ( StringUtil.StrCmp(AV11Char, "4") != 0 ) && ( StringUtil.StrCmp(AV11Char, "5") != 0 ) && ( StringUtil.StrCmp(AV11Char, "6") != 0 ) && ( StringUtil.StrCmp(AV11Char, "7") != 0 ) && ( StringUtil.StrCmp(AV11Char, "8") != 0 ) && ( StringUtil.StrCmp(AV11Char, "9") != 0 ) && ( StringUtil.StrCmp(AV11Char, "-") != 0 ) )
+				if ( ( StringUtil.StrCmp(AV11Char, "0") != 0 ) && ( StringUtil.StrCmp(AV11Char, "1") != 0 ) && ( StringUtil.StrCmp(AV11Char, "2") != 0 ) && ( StringUtil.StrCmp(AV11Char, "3") != 0 ) && ( StringUtil.StrCmp(AV11Char, "4") != 0 ) && ( StringUtil.StrCmp(AV11Char, "5") != 0 ) && ( StringUtil.StrCmp(AV11Char, "6") != 0 ) && ( StringUtil.StrCmp(AV11Char, "7") != 0 ) && ( StringUtil.StrCmp(AV11Char, "8") != 0 ) && ( StringUtil.StrCmp(AV11Char, "9") != 0 ) && ( ( StringUtil.StrCmp(AV11Char, "-") != 0 ) || ( AV12i > 1 ) ) )
 				{
 					AV8IsValid = false ;
 					if (true) break;
 				}
 				AV12i = (int)(AV12i+1) ;
 			}
+			AV8IsValid = (bool)(AV8IsValid && ( StringUtil.StrCmp(AV9IntegerIn, "-") != 0 )) ;
 			if ( AV8IsValid )
 			{
 				AV10IntegerOut = AV9IntegerIn ;
