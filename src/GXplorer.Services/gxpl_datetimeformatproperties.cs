@@ -87,7 +87,7 @@ namespace GXplorer.Services
          objgxpl_datetimeformatproperties.AV12IncludeSecond = false ;
          objgxpl_datetimeformatproperties.context.SetSubmitInitialConfig(context);
          objgxpl_datetimeformatproperties.initialize();
-         System.Threading.ThreadPool.QueueUserWorkItem( new System.Threading.WaitCallback( executePrivateCatch ),(Object)(objgxpl_datetimeformatproperties));
+         System.Threading.ThreadPool.QueueUserWorkItem( new System.Threading.WaitCallback( executePrivateCatch ),objgxpl_datetimeformatproperties);
          aP2_DateFormat=this.AV13DateFormat;
          aP3_IncludeHour=this.AV10IncludeHour;
          aP4_IncludeMinute=this.AV11IncludeMinute;

@@ -71,7 +71,7 @@ namespace GXplorer.Services
          objgxpl_fillgroupingfields.AV16Row = aP3_Row;
          objgxpl_fillgroupingfields.context.SetSubmitInitialConfig(context);
          objgxpl_fillgroupingfields.initialize();
-         System.Threading.ThreadPool.QueueUserWorkItem( new System.Threading.WaitCallback( executePrivateCatch ),(Object)(objgxpl_fillgroupingfields));
+         System.Threading.ThreadPool.QueueUserWorkItem( new System.Threading.WaitCallback( executePrivateCatch ),objgxpl_fillgroupingfields);
          aP3_Row=this.AV16Row;
       }
 

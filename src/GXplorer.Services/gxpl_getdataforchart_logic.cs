@@ -102,8 +102,7 @@ namespace GXplorer.Services
       {
          try
          {
-            gxpl_getdataforchart_logic procedure = (gxpl_getdataforchart_logic)stateInfo;
-            procedure.executePrivate();
+            ((gxpl_getdataforchart_logic)stateInfo).executePrivate();
          }
          catch ( Exception e )
          {

@@ -67,8 +67,7 @@ namespace GXplorer.Services
       {
          try
          {
-            gxpl_getdbms procedure = (gxpl_getdbms)stateInfo;
-            procedure.executePrivate();
+            ((gxpl_getdbms)stateInfo).executePrivate();
          }
          catch ( Exception e )
          {

@@ -104,7 +104,7 @@ namespace GXplorer.Services
 		{
 			if ( ( StringUtil.StrCmp(AV8ChartType, "Bar") != 0 ) && ( StringUtil.StrCmp(AV8ChartType, "StackedBar") != 0 ) && ( StringUtil.StrCmp(AV8ChartType, "Pie") != 0 ) && ( StringUtil.StrCmp(AV8ChartType, "Pie3D") != 0 ) && ( StringUtil.StrCmp(AV8ChartType, "Doughnut") != 0 ) && ( StringUtil.StrCmp(AV8ChartType, "Funnel") != 0 ) && ( StringUtil.StrCmp(AV10RotateNames, "0") == 0 ) )
 			{
-				if ( false || (AV11TotLabels==0) || (AV13FontSize==0) || (AV12Width==0) )
+				if ( (AV11TotLabels==0) || (AV13FontSize==0) || (AV12Width==0) )
 				{
 					AV9MaxLength = 99999999 ;
 				}

@@ -34,7 +34,7 @@ namespace GXplorer.Services
                            out IGxCollection aP3_ColumnsWithAnyGroupingFieldIndexes ,
                            out bool aP4_QuantityFieldNeeded )
       {
-         this.AV9Fields = (IGxCollection)(aP0_Fields);
+         this.AV9Fields = aP0_Fields;
          this.AV12SomeDataFieldNeeded = aP1_SomeDataFieldNeeded;
          this.AV8FieldsWithAnyGroupingFieldIndexes = new GxSimpleCollection() ;
          this.AV10ColumnsWithAnyGroupingFieldIndexes = new GxSimpleCollection() ;
@@ -52,7 +52,7 @@ namespace GXplorer.Services
                               out IGxCollection aP2_FieldsWithAnyGroupingFieldIndexes ,
                               out IGxCollection aP3_ColumnsWithAnyGroupingFieldIndexes )
       {
-         this.AV9Fields = (IGxCollection)(aP0_Fields);
+         this.AV9Fields = aP0_Fields;
          this.AV12SomeDataFieldNeeded = aP1_SomeDataFieldNeeded;
          this.AV8FieldsWithAnyGroupingFieldIndexes = new GxSimpleCollection() ;
          this.AV10ColumnsWithAnyGroupingFieldIndexes = new GxSimpleCollection() ;
@@ -74,7 +74,7 @@ namespace GXplorer.Services
       {
          gxpl_makespecialfields objgxpl_makespecialfields;
          objgxpl_makespecialfields = new gxpl_makespecialfields();
-         objgxpl_makespecialfields.AV9Fields = (IGxCollection)(aP0_Fields);
+         objgxpl_makespecialfields.AV9Fields = aP0_Fields;
          objgxpl_makespecialfields.AV12SomeDataFieldNeeded = aP1_SomeDataFieldNeeded;
          objgxpl_makespecialfields.AV8FieldsWithAnyGroupingFieldIndexes = new GxSimpleCollection() ;
          objgxpl_makespecialfields.AV10ColumnsWithAnyGroupingFieldIndexes = new GxSimpleCollection() ;

@@ -16,7 +16,6 @@ namespace GXplorer.Services
       private string AV10ErrDsc ;
       private string AV22ValueIn ;
       private string AV23ValueOut ;
-      private string GXt_char1 ;
       private string GXt_char2 ;
       private string GXt_char3 ;
       private bool AV16Positional ;
@@ -113,8 +112,7 @@ namespace GXplorer.Services
       {
          try
          {
-            gxpl_substituteparametervalues procedure = (gxpl_substituteparametervalues)stateInfo;
-            procedure.executePrivate();
+            ((gxpl_substituteparametervalues)stateInfo).executePrivate();
          }
          catch ( Exception e )
          {
@@ -162,7 +160,7 @@ namespace GXplorer.Services
                      AV29GXV2 = 1 ;
                      while ( AV29GXV2 <= AV24ValuesIn.Count )
                      {
-                        AV22ValueIn = ((string)AV24ValuesIn.GetString(AV29GXV2));
+                        AV22ValueIn = AV24ValuesIn.GetString(AV29GXV2);
                         if ( StringUtil.StrCmp(AV13Parameter.gxTpr_Type, "I") == 0 )
                         {
                            new GXplorer.Services.gxpl_parseinteger(context ).execute( AV22ValueIn, out  this.AV23ValueOut, out  this.AV12IsValid) ;
@@ -194,8 +192,6 @@ namespace GXplorer.Services
                         }
                         else
                         {
-                           GXt_char1 = this.AV10ErrDsc;
-                           new GXplorer.Services.gxpl_getmessage(context ).execute( "CollectionValueNotValid", out  GXt_char1) ;
                            GXt_char2 = this.AV10ErrDsc;
                            new GXplorer.Services.gxpl_getmessage(context ).execute( "CollectionValueNotValid", out  GXt_char2) ;
                            GXt_char3 = this.AV10ErrDsc;
@@ -215,7 +211,7 @@ namespace GXplorer.Services
                         }
                         else
                         {
-                           AV13Parameter.gxTpr_Value = ((string)AV25ValuesOut.GetString(1));
+                           AV13Parameter.gxTpr_Value = AV25ValuesOut.GetString(1);
                         }
                      }
                   }
@@ -266,7 +262,6 @@ namespace GXplorer.Services
          AV25ValuesOut = new GxSimpleCollection();
          AV22ValueIn = "";
          AV23ValueOut = "";
-         GXt_char1 = "";
          GXt_char2 = "";
          GXt_char3 = "";
          context.Gx_err = 0;

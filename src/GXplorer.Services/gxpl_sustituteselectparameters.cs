@@ -130,8 +130,7 @@ namespace GXplorer.Services
       {
          try
          {
-            gxpl_sustituteselectparameters procedure = (gxpl_sustituteselectparameters)stateInfo;
-            procedure.executePrivate();
+            ((gxpl_sustituteselectparameters)stateInfo).executePrivate();
          }
          catch ( Exception e )
          {
